@@ -1,0 +1,8 @@
+namespace ProgramRemoval
+{
+    class Dataset
+    {
+
+    }
+
+}
